@@ -1,0 +1,7 @@
+namespace Fenlalio.ReferenceData.Entities.Core
+{
+    public class CategoryRefData : RefData
+    {
+        public string ParentCode { get; set; }
+    }
+}

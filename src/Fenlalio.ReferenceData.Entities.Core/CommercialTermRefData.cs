@@ -1,0 +1,6 @@
+namespace Fenlalio.ReferenceData.Entities.Core
+{
+    public class CommercialTermRefData : RefData
+    {
+    }
+}

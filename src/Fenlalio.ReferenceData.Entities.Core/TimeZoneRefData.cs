@@ -1,0 +1,6 @@
+namespace Fenlalio.ReferenceData.Entities.Core
+{
+    public class TimeZoneRefData : RefData
+    {
+    }
+}
