@@ -1,0 +1,6 @@
+namespace Fenlalio.ReferenceData.Mvc.Core.Models
+{
+    public class CurrencyRefDataModel : RefDataModel
+    {
+    }
+}

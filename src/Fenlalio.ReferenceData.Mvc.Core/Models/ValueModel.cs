@@ -1,0 +1,7 @@
+namespace Fenlalio.ReferenceData.Mvc.Core.Models
+{
+    public class ValueModel
+    {
+        public string Value { get; set; }
+    }
+}
