@@ -7,7 +7,7 @@ using Fenlalio.CommonLibrary.Common.Utils;
 
 namespace AlneDex.ReferenceData.Entities.Client.Helpers
 {
-    public static class RefDataFileReader
+    internal static class RefDataFileReader
     {
         public static List<T> Read<T>(string fileName) where T : new()
         {
