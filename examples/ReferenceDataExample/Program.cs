@@ -24,6 +24,12 @@ namespace ReferenceDataExample
             Print(TimeZoneRefDataCache.Instance.Get("UTC-00:00"));
 
             CategoryTypeRefDataModel categoryType = CategoryTypeRefDataCache.Instance.Get(norm);
+            if (categoryType == null)
+            {
+                Console.Error.WriteLine($"{norm} is not a category type");
+                Environment.ExitCode = 1;
+                return;
+            }
             int rootCount = CategoryRefDataCache.Instance.GetRootsByCategoryTypeOwner(norm, CategoryVersion).Count;
             Console.WriteLine($"{categoryType.Name.Value}: {rootCount} roots");
 
