@@ -1,6 +1,7 @@
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using AlneDex.CommonBusiness.Services.Contracts.Categories;
 using AlneDex.ReferenceData.Mvc.Client.Helpers;
 using NUnit.Framework;
 
@@ -18,15 +19,15 @@ namespace AlneDex.ReferenceData.Tests
         [Test]
         public void EveryTokenMustMatchOneCategoryInTheCurrentCulture()
         {
-            Assert.IsEmpty(CategoryRefDataCache.Instance.SearchTreeNodes("Cat2 Cat3", "DUMCAT", 1, "1"));
-            Assert.IsEmpty(CategoryRefDataCache.Instance.SearchTreeNodes("Cat5_pt", "DUMCAT", 1, "1"));
+            Assert.IsEmpty(CategoryRefDataCache.Instance.SearchTreeNodes("Cat2 Cat3", "DUMCAT", CategorizationRulesDataContract.RootTreeLevel, "1"));
+            Assert.IsEmpty(CategoryRefDataCache.Instance.SearchTreeNodes("Cat5_pt", "DUMCAT", CategorizationRulesDataContract.RootTreeLevel, "1"));
         }
 
         [Test]
         public void TreeLevelTwoLeavesTheRootsOut()
         {
             CollectionAssert.AreEqual(new[] { "1200", "1220" },
-                CategoryRefDataCache.Instance.SearchTreeNodes("Cat5", "DUMCAT", 2, "1").Select(node => node.Code.Value));
+                CategoryRefDataCache.Instance.SearchTreeNodes("Cat5", "DUMCAT", CategorizationRulesDataContract.RootTreeLevel + 1, "1").Select(node => node.Code.Value));
         }
     }
 }
